@@ -1,0 +1,71 @@
+-- Tables of the program's database (MariaDB/MySQL), loaded into an empty database.
+CREATE TABLE `user` (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  no VARCHAR(50) NOT NULL UNIQUE,
+  pass VARCHAR(50) NOT NULL,
+  name VARCHAR(50),
+  typeId INT NULL,
+  ServiceStartTime DATETIME NULL,
+  ServiceEndTime DATETIME NULL,
+  Audit TINYINT(1) NOT NULL DEFAULT 0,
+  creator INT NOT NULL DEFAULT 0,
+  laikeOpen TINYINT(1) NOT NULL DEFAULT 0,
+  laikeOpenTime DATETIME NULL,
+  laiketype INT NOT NULL DEFAULT 0,
+  phone VARCHAR(50),
+  Email VARCHAR(100),
+  QQ VARCHAR(50)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE fund (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(200),
+  passCode VARCHAR(50),
+  typeId INT NULL,
+  money DECIMAL(18,2) NULL,
+  remark VARCHAR(500),
+  creator INT NOT NULL DEFAULT 0,
+  addTime DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE log (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  no VARCHAR(50),
+  title VARCHAR(200),
+  content VARCHAR(500),
+  module VARCHAR(50),
+  addTime DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE apiconfig (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  url VARCHAR(200),
+  appkey VARCHAR(100),
+  appsecret VARCHAR(100),
+  sessionKey VARCHAR(200),
+  isUse TINYINT(1) NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE laikelist (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  taobaono VARCHAR(100),
+  addtime DATETIME NULL,
+  UrlReferrer VARCHAR(1000),
+  WebTitle VARCHAR(500),
+  UserHostAddress VARCHAR(50),
+  IpAddress VARCHAR(100),
+  creator INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE ad (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(200),
+  url VARCHAR(500)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE sendww (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  wwId VARCHAR(100),
+  isUse TINYINT(1) NOT NULL DEFAULT 1,
+  userid INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
