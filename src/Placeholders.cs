@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 namespace Windows {
- public class reg : Form { public reg(){} public reg(laike.Model.User u, AgentMain a){} }
- public class UserPassEidt : Form { public UserPassEidt(laike.Model.User u){} }
- public class FundList : Form { public FundList(laike.Model.User u){} }
- public class FundAdd : Form { public FundAdd(laike.Model.User u){} }
  public class OutTaobaoNo : Form { public OutTaobaoNo(laike.Model.User u){} }
  public class UserSet : Form { public UserSet(laike.Model.User u, UserMain m){}
   public static string getConfigValue(string k){return "";} public static void SetConfig(string k,string v){} public static string GetWhiteListSqlWhere(){return "";} }

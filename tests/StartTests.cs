@@ -1,5 +1,9 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using laike.DBUtility;
 using Windows;
 using Xunit;
 
@@ -9,13 +13,66 @@ namespace laike.Tests
     {
         public StartTests() { Ui.Reset(); }
 
+        static void RunProgram(Action<Form> onForm)
+        {
+            MethodInfo main = typeof(UserMain).Assembly.GetType("Windows.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            Ui.Answer(DialogResult.OK, () => main.Invoke(null, null), onForm);
+        }
+
+        [Fact]
+        public void ProgramRunsMainWindowOnlyAfterLogin()
+        {
+            Ui.Member("demo", 1);
+            bool mainShown = false;
+            RunProgram(f =>
+            {
+                Ui.Login(f, "demo", "123456");
+                if (f is UserMain) { mainShown = true; f.Close(); }
+            });
+            Assert.True(mainShown);
+            Assert.Equal(1, Convert.ToInt32(Ui.Scalar("select count(1) from log where no='demo' and content='成功登陆'")));
+        }
+
+        [Fact]
+        public void ClosingLoginEndsProgram()
+        {
+            bool mainShown = false;
+            RunProgram(f =>
+            {
+                if (f is MemberLogin) f.Close();
+                if (f is UserMain) mainShown = true;
+            });
+            Assert.False(mainShown);
+            Assert.False(UserMain.isLogion);
+        }
+
+        [Fact]
+        public void LoginMessagesAndFailedLoginLog()
+        {
+            Ui.Member("demo", 1);
+            MemberLogin login = new MemberLogin();
+            Ui.Ok(login.Show);
+            ListBox messages = Ui.Get<ListBox>(login, "lstBoxMessage");
+            Ui.Click(login, "btnLogin");
+            Assert.Equal("会员账号不能为空！", messages.Items[0]);
+            Ui.Set(login, "txtNo", "demo");
+            Ui.Click(login, "btnLogin");
+            Assert.Equal("会员密码不能为空！", messages.Items[1]);
+            Ui.Set(login, "txtPass", "wrong");
+            Ui.Click(login, "btnLogin");
+            Assert.Equal("系统没有该会员！", messages.Items[2]);
+            Assert.False(login.isLogion);
+            Assert.Equal(1, Convert.ToInt32(Ui.Scalar("select count(1) from log where no='demo' and content like '%登陆失败%'")));
+            login.Hide();
+        }
+
         [Fact]
         public void LoginOpensMainWindowWithMemberData()
         {
             int id = Ui.Member("demo", 1);
             Ui.Money(id, 50);
             Ui.Money(id, 25.5m);
-            laike.DBUtility.DbHelperMySQL.ExecuteSql("insert into ad(name,url) values('通知一','http://a.example/1')");
+            DbHelperMySQL.ExecuteSql("insert into ad(name,url) values('通知一','http://a.example/1')");
             UserMain main = Ui.Start("demo");
             Assert.Equal("你的会员序号：" + id + "--你的账号：demo", Ui.Get<Label>(main, "lblNo").Text);
             Assert.Equal("月卡会员", Ui.Get<LinkLabel>(main, "lnkBtnUserType").Text);
@@ -23,6 +80,28 @@ namespace laike.Tests
             Assert.Equal("余额:75.50元", Ui.Get<Label>(main, "lblFund").Text);
             Assert.Equal("通知一", Ui.Get<RichTextBox>(main, "rchtxtBoxInfo").Controls[0].Text);
             main.Close();
+        }
+
+        [Fact]
+        public void RememberPasswordKeepsEncryptedAccountUntilUnchecked()
+        {
+            Ui.Member("demo", 1);
+            Ui.Start("demo").Close();
+            string file = Path.Combine(Application.StartupPath, "userInfo.mp3");
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(new[] { "demo", "123456" }, lines.Select(DESEncrypt.Decrypt));
+            Assert.DoesNotContain("demo", File.ReadAllText(file));
+
+            UserMain.isLogion = false;
+            MemberLogin login = null;
+            Ui.Answer(DialogResult.OK, () => new UserMain(), f =>
+            {
+                login = f as MemberLogin;
+                Assert.Equal("demo", Ui.Get<TextBox>(login, "txtNo").Text);
+                Assert.Equal("123456", Ui.Get<TextBox>(login, "txtPass").Text);
+                Ui.Login(f, "demo", "123456", false);
+            });
+            Assert.False(File.Exists(file));
         }
     }
 }

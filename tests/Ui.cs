@@ -25,6 +25,7 @@ namespace laike.Tests
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(Application.StartupPath, file), true);
             }
             Environment.CurrentDirectory = Application.StartupPath;
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
             WebRequest.DefaultWebProxy = new WebProxy(Environment.GetEnvironmentVariable("STUB_PROXY") ?? "http://127.0.0.1:18080");
         }
 
@@ -131,17 +132,20 @@ namespace laike.Tests
 
         public static List<string> Ok(Action action) { return Answer(DialogResult.OK, action); }
 
+        public static void Login(Form f, string no, string pass, bool remember = true)
+        {
+            if (!(f is Windows.MemberLogin)) return;
+            Set(f, "txtNo", no);
+            Set(f, "txtPass", pass);
+            Get<CheckBox>(f, "chkBoxPass").Checked = remember;
+            Click(f, "btnLogin");
+        }
+
         /// <summary>Starts the program as Program.Main does, logging in with the given account at the login window.</summary>
         public static Windows.UserMain Start(string no, string pass = "123456")
         {
             Windows.UserMain main = null;
-            Answer(DialogResult.OK, () => main = new Windows.UserMain(), f =>
-            {
-                if (!(f is Windows.MemberLogin)) return;
-                Set(f, "txtNo", no);
-                Set(f, "txtPass", pass);
-                Click(f, "btnLogin");
-            });
+            Assert.Empty(Answer(DialogResult.OK, () => main = new Windows.UserMain(), f => Login(f, no, pass)));
             Assert.True(Windows.UserMain.isLogion);
             Get<Timer>(main, "timer").Stop();
             Ok(main.Show);
