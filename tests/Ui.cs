@@ -99,7 +99,7 @@ namespace laike.Tests
         public static List<string> Answer(DialogResult answer, Action action, Action<Form> onForm = null)
         {
             List<string> texts = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Visible));
             Timer timer = new Timer { Interval = 30 };
             timer.Tick += (s, e) =>
             {
