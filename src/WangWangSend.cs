@@ -42,7 +42,7 @@ namespace Windows
             }
             catch (Exception)
             {
-                return "发送失败";
+                return wwId + "发送失败";
             }
             timerSend.Start();
             return wwId + "发送中";

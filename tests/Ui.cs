@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using laike.DBUtility;
 using Xunit;
@@ -95,10 +96,14 @@ namespace laike.Tests
             return obj.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(obj, args);
         }
 
+        /// <summary>The texts of the message boxes that the last Answer closed.</summary>
+        public static List<string> Shown;
+
         /// <summary>Runs action; every message box it shows is answered and its text collected.</summary>
         public static List<string> Answer(DialogResult answer, Action action, Action<Form> onForm = null)
         {
-            List<string> texts = new List<string>();
+            List<string> texts = Shown = new List<string>();
+            Exception error = null;
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Visible));
             Timer timer = new Timer { Interval = 30 };
             timer.Tick += (s, e) =>
@@ -113,7 +118,13 @@ namespace laike.Tests
                     }
                     else if (onForm != null)
                     {
-                        onForm(f);
+                        // Out of the timer's tick, so that the boxes that onForm opens are answered too.
+                        Form form = f;
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            try { onForm(form); }
+                            catch (Exception ex) { error = error ?? ex; }
+                        }));
                     }
                 }
             };
@@ -122,6 +133,7 @@ namespace laike.Tests
             {
                 action();
                 Application.DoEvents();
+                if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
             }
             finally
             {
