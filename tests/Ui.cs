@@ -93,7 +93,15 @@ namespace laike.Tests
 
         public static object Call(object obj, string method, params object[] args)
         {
-            return obj.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(obj, args);
+            try
+            {
+                return obj.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(obj, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
         }
 
         /// <summary>The texts of the message boxes that the last Answer closed.</summary>
