@@ -158,6 +158,19 @@ namespace laike.Tests
         }
 
         [Fact]
+        public void AgentUpgradeNeedsTwoYuan()
+        {
+            int agent = Ui.Member("agent", 4);
+            Ui.Money(agent, 1.5m);
+            UserMain main = Ui.Start("agent");
+            AgentMain form = Open<AgentMain>(main, "picBoxAgent");
+            Assert.Throws<Win32Exception>(() => Ui.Ok(() => Ui.Click(form, "btnUp")));
+            Assert.Equal(new[] { "agent：您当前会员余款不足2元,请充值" }, Ui.Shown);
+            form.Close();
+            main.Close();
+        }
+
+        [Fact]
         public void AgentPlatformListsPagesSearchesFiltersAndUpgrades()
         {
             int agent = Ui.Member("agent", 4);

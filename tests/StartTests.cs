@@ -67,6 +67,17 @@ namespace laike.Tests
         }
 
         [Fact]
+        public void NewerServerVersionAsksForTheLatestProgram()
+        {
+            File.WriteAllText(Path.Combine(Application.StartupPath, "conf.config"),
+                "<configuration><appSettings><add key=\"Url\" value=\"http://www.vendor.example/\" /><add key=\"UpDate\" value=\"2001-01-01\" /></appSettings></configuration>");
+            MemberLogin login = new MemberLogin();
+            Ui.Ok(login.Show);
+            Assert.Equal(new[] { "自动升级失败,请下载最新程序" }, Ui.Shown);
+            login.Hide();
+        }
+
+        [Fact]
         public void LoginOpensMainWindowWithMemberData()
         {
             int id = Ui.Member("demo", 1);

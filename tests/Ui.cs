@@ -49,6 +49,7 @@ namespace laike.Tests
             }
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setting.ini"), Path.Combine(Application.StartupPath, "Setting.ini"), true);
             File.Delete(Path.Combine(Application.StartupPath, "userInfo.mp3"));
+            File.Delete(Path.Combine(Application.StartupPath, "conf.config"));
             Windows.UserMain.isLogion = false;
         }
 

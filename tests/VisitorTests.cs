@@ -146,6 +146,7 @@ namespace laike.Tests
             Assert.Equal(new[] { "亲,你的服务时间到期请续费" }, Ui.Ok(() => Tick(main)));
             Assert.Equal("", UserSet.getConfigValue("laikeMax="));
             main.userLogin.typeId = 4;
+            main.userLogin.ServiceEndTime = null;
             Assert.Empty(Ui.Ok(() => Assert.True(check())));
             main.Close();
         }
