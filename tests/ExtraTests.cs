@@ -67,15 +67,15 @@ namespace laike.Tests
             chat.Controls.Add(box);
             chat.Show();
             chat.Activate();
-            Application.DoEvents();
             box.Focus();
-            Application.DoEvents();
+            // The keys go to the window that the window manager has made active.
+            for (int i = 0; i < 100 && Form.ActiveForm != chat; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             UserSet.SetConfig("sendText=", "hello");
             WangWangSend.timerSend = new Timer();
             WangWangSend.timerSend.Start();
             WangWangSend.sendModel = "word";
             WangWangSend.timerSend_Tick(null, EventArgs.Empty);
-            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            Application.DoEvents();
             Assert.False(WangWangSend.timerSend.Enabled);
             Assert.Equal(UserSet.getConfigValue("sendText=") + Environment.NewLine, box.Text);
             chat.Close();
