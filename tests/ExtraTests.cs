@@ -13,11 +13,6 @@ namespace laike.Tests
     {
         public ExtraTests() { Ui.Reset(); }
 
-        static void Visit(int creator, string taobaono)
-        {
-            DbHelperMySQL.ExecuteSql("insert into laikelist(taobaono,addtime,UserHostAddress,creator) values(@p0,now(),'1.1.1.1',@p1)", taobaono, creator);
-        }
-
         [Fact]
         public void SendingAccountsAreForAgentsAndGreetingUsesOneInUse()
         {
@@ -28,7 +23,7 @@ namespace laike.Tests
 
             UserMain.isLogion = false;
             int agent = Ui.Member("agent", 4);
-            Visit(agent, "buyer1");
+            Ui.Visit(agent, "buyer1", DateTime.Now);
             main = Ui.Start("agent");
             Ui.Click(main, "picBoxWangWangSend");
             WangWangSend form = Application.OpenForms.OfType<WangWangSend>().Single();
@@ -85,8 +80,8 @@ namespace laike.Tests
         public void ExportListsEachVisitorAccountOnceAndSavesThem()
         {
             int id = Ui.Member("demo", 1);
-            foreach (string no in new[] { "buyer1", "buyer1", "buyer2", "buyer1", "等待获取..." }) Visit(id, no);
-            Visit(Ui.Member("other", 1), "stranger");
+            foreach (string no in new[] { "buyer1", "buyer1", "buyer2", "buyer1", "等待获取..." }) Ui.Visit(id, no, DateTime.Now);
+            Ui.Visit(Ui.Member("other", 1), "stranger", DateTime.Now);
             UserMain main = Ui.Start("demo");
             Ui.Click(main, "btnOutTaobaoNo");
             OutTaobaoNo form = Application.OpenForms.OfType<OutTaobaoNo>().Single();

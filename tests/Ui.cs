@@ -60,6 +60,12 @@ namespace laike.Tests
             return Convert.ToInt32(DbHelperMySQL.GetSingle("select id from `user` where no=@p0", no));
         }
 
+        public static int Visit(int creator, string taobaono, DateTime addtime, string ip = "1.1.1.1")
+        {
+            return Convert.ToInt32(DbHelperMySQL.GetSingle("insert into laikelist(taobaono,addtime,UrlReferrer,WebTitle,UserHostAddress,IpAddress,creator) values(@p0,@p1,'http://shop.example/item','宝贝',@p2,'杭州',@p3); select last_insert_id()",
+                taobaono, addtime, ip, creator));
+        }
+
         public static void Money(int creator, decimal money)
         {
             DbHelperMySQL.ExecuteSql("insert into fund(name,money,creator,addTime) values('充值',@p0,@p1,now())", money, creator);

@@ -15,12 +15,6 @@ namespace laike.Tests
     {
         public VisitorTests() { Ui.Reset(); }
 
-        static int Visit(int creator, string taobaono, DateTime addtime, string ip = "1.1.1.1")
-        {
-            return Convert.ToInt32(DbHelperMySQL.GetSingle("insert into laikelist(taobaono,addtime,UrlReferrer,WebTitle,UserHostAddress,IpAddress,creator) values(@p0,@p1,'http://shop.example/item','宝贝',@p2,'杭州',@p3); select last_insert_id()",
-                taobaono, addtime, ip, creator));
-        }
-
         static string[] Accounts(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["taobaono"].Value.ToString()).ToArray();
@@ -37,10 +31,10 @@ namespace laike.Tests
             int id = Ui.Member("demo", 1);
             for (int i = 1; i <= 30; i++)
             {
-                Visit(id, (i % 5 == 0 ? "ab" : "buyer") + i, DateTime.Now.AddMinutes(i - 30));
+                Ui.Visit(id, (i % 5 == 0 ? "ab" : "buyer") + i, DateTime.Now.AddMinutes(i - 30));
             }
-            Visit(id, "等待获取...", DateTime.Now);
-            Visit(Ui.Member("other", 1), "stranger", DateTime.Now);
+            Ui.Visit(id, "等待获取...", DateTime.Now);
+            Ui.Visit(Ui.Member("other", 1), "stranger", DateTime.Now);
             UserMain main = Ui.Start("demo");
             DataGridView grid = Ui.Get<DataGridView>(main, "dgvInfo");
             Assert.Equal("共有30条", Ui.Get<Label>(main, "lblAllCount").Text);
@@ -72,11 +66,11 @@ namespace laike.Tests
         public void DeleteSelectedRowsAndAllRowsOfAnIp()
         {
             int id = Ui.Member("demo", 1);
-            Visit(id, "first", DateTime.Now.AddMinutes(-9));
-            int a = Visit(id, "a", DateTime.Now.AddMinutes(-8));
-            Visit(id, "b", DateTime.Now.AddMinutes(-7), "2.2.2.2");
-            Visit(id, "c", DateTime.Now.AddMinutes(-6), "2.2.2.2");
-            int d = Visit(id, "d", DateTime.Now.AddMinutes(-5));
+            Ui.Visit(id, "first", DateTime.Now.AddMinutes(-9));
+            int a = Ui.Visit(id, "a", DateTime.Now.AddMinutes(-8));
+            Ui.Visit(id, "b", DateTime.Now.AddMinutes(-7), "2.2.2.2");
+            Ui.Visit(id, "c", DateTime.Now.AddMinutes(-6), "2.2.2.2");
+            int d = Ui.Visit(id, "d", DateTime.Now.AddMinutes(-5));
             UserMain main = Ui.Start("demo");
             DataGridView grid = Ui.Get<DataGridView>(main, "dgvInfo");
             grid.ClearSelection();
@@ -95,7 +89,7 @@ namespace laike.Tests
         public void TickFindsNewVisitorPlaysSoundAndGreetsOnlyAfterGetTime()
         {
             int id = Ui.Member("demo", 1);
-            Visit(id, "buyer1", DateTime.Now.AddMinutes(-60));
+            Ui.Visit(id, "buyer1", DateTime.Now.AddMinutes(-60));
             UserMain main = Ui.Start("demo");
             DataGridView grid = Ui.Get<DataGridView>(main, "dgvInfo");
             Ui.Get<RadioButton>(main, "rdiBtnSend").Checked = true;
@@ -108,7 +102,7 @@ namespace laike.Tests
             Tick(main);
             Assert.StartsWith("占时", Ui.Get<Label>(main, "lblMessage").Text);
 
-            int newId = Visit(id, "buyer1", DateTime.Now);
+            int newId = Ui.Visit(id, "buyer1", DateTime.Now);
             File.WriteAllText(laikeTime, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             WangWangSend.sendModel = null;
             Tick(main);
@@ -120,7 +114,7 @@ namespace laike.Tests
             SoundPlayer player = (SoundPlayer)typeof(laike.Common.Audio).GetField("player", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.Equal(Application.StartupPath + "/Sound.wav", player.SoundLocation);
 
-            Visit(id, "buyer1", DateTime.Now);
+            Ui.Visit(id, "buyer1", DateTime.Now);
             WangWangSend.sendModel = null;
             Tick(main);
             Assert.Equal(3, grid.Rows.Count);
@@ -191,8 +185,8 @@ namespace laike.Tests
         public void UserSetShowsAndSavesSettingsAndWhiteList()
         {
             int id = Ui.Member("demo", 1);
-            Visit(id, "buyer1", DateTime.Now.AddMinutes(-2));
-            Visit(id, "buyer2", DateTime.Now.AddMinutes(-1));
+            Ui.Visit(id, "buyer1", DateTime.Now.AddMinutes(-2));
+            Ui.Visit(id, "buyer2", DateTime.Now.AddMinutes(-1));
             UserMain main = Ui.Start("demo");
             Ui.Click(main, "picBoxUserSet");
             UserSet form = Application.OpenForms.OfType<UserSet>().Single();
@@ -217,9 +211,9 @@ namespace laike.Tests
             UserSet.SetConfig("whiteList=", "a\"b, c");
             string where = UserSet.GetWhiteListSqlWhere();
             Assert.Equal(" and taobaono not in (\"a\"\"b\",\"c\")", where);
-            Visit(1, "a\"b", DateTime.Now);
-            Visit(1, "c", DateTime.Now);
-            Visit(1, "d", DateTime.Now);
+            Ui.Visit(1, "a\"b", DateTime.Now);
+            Ui.Visit(1, "c", DateTime.Now);
+            Ui.Visit(1, "d", DateTime.Now);
             Assert.Equal(1, new laike.BLL.laikeList().SearchPageDSCount(0, 14, "1=1" + where));
         }
     }
