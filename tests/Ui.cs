@@ -21,13 +21,11 @@ namespace laike.Tests
         static Ui()
         {
             // The program lives in Application.StartupPath (here the test host's folder): put its shipped files there and run from it.
-            foreach (string file in new[] { "Setting.ini", "Sound.wav" })
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(Application.StartupPath, file), true);
-            }
+            // (Setting.ini is copied by Reset, before each test.)
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sound.wav"), Path.Combine(Application.StartupPath, "Sound.wav"), true);
             Environment.CurrentDirectory = Application.StartupPath;
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-            WebRequest.DefaultWebProxy = new WebProxy(Environment.GetEnvironmentVariable("STUB_PROXY") ?? "http://127.0.0.1:18080");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18080");
         }
 
         static string FindRepo()
@@ -53,10 +51,10 @@ namespace laike.Tests
             Windows.UserMain.isLogion = false;
         }
 
-        public static int Member(string no, int? typeId, int creator = 0, bool audit = true, int days = 30, string pass = "123456")
+        public static int Member(string no, int? typeId, int creator = 0, int days = 30)
         {
-            DbHelperMySQL.ExecuteSql("insert into `user`(no,pass,name,typeId,ServiceStartTime,ServiceEndTime,Audit,creator) values(@p0,@p1,@p0,@p2,now(),date_add(now(), interval @p3 day),@p4,@p5)",
-                no, pass, typeId, days, audit, creator);
+            DbHelperMySQL.ExecuteSql("insert into `user`(no,pass,name,typeId,ServiceStartTime,ServiceEndTime,Audit,creator) values(@p0,'123456',@p0,@p1,now(),date_add(now(), interval @p2 day),1,@p3)",
+                no, typeId, days, creator);
             return Convert.ToInt32(DbHelperMySQL.GetSingle("select id from `user` where no=@p0", no));
         }
 
