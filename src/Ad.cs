@@ -33,7 +33,7 @@ namespace Windows
         private void picBoxFundAdd_Click(object sender, EventArgs e)
         {
             string url = "http://www.shopbell.example/index.aspx?u=" + DESEncrypt.Encrypt(userLogin.no);
-            Clipboard.SetText(rchTxtBoxAd.Text);
+            if (rchTxtBoxAd.Text != "") Clipboard.SetText(rchTxtBoxAd.Text);
             if (MessageBox.Show("广告内容成功复制到剪切板；\n 开始粘贴推广吧！\n确认自己访问一下官网吗?", "自己马上开始访问http://www.shopbell.example", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 System.Diagnostics.Process.Start(url);

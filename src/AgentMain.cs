@@ -197,8 +197,8 @@ namespace Windows
             dgvUserList.DataSource = _DataTable;
             //绑定翻页
             lblPage.Text = "当前第" + (Page + 1) + "页";
-            allCount = userBLL.SearchPageDSCount(Page, PageSize, this.where);
-            PageCount = allCount/ PageSize;
+            allCount = userBLL.SearchPageDSCount(Page, PageSize, this.where + this.strWhere);
+            PageCount = (allCount - 1) / PageSize;
             lblAllCount.Text = "共有"+allCount+"条";
             if (Page == 0)
             {
@@ -211,7 +211,7 @@ namespace Windows
                 lnkLblPageReturn.Enabled = true;
             }
 
-            if (Page == PageCount)
+            if (Page >= PageCount)
             {
                 lnkLblPageEnd.Enabled = false;
                 lnkLblPageNext.Enabled = false;
@@ -247,13 +247,13 @@ namespace Windows
         private void lnkLblPageEnd_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
 
-            Page = allCount / PageSize;
+            Page = PageCount;
             dgvUserListBind();
         }
 
         private void btnPageSure_Click(object sender, EventArgs e)
         {
-            String pattern = @"^[-]?\d+[.]?\d*$";
+            String pattern = @"^[-]?\d+$";
             System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(pattern);
             if (!re.IsMatch(txtPage.Text))
             {
@@ -370,7 +370,7 @@ namespace Windows
         #region dgvUserList dgvUserList_CellMouseDoubleClick
         private void dgvUserList_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dgvUserList.Columns[e.ColumnIndex].Name != "typeId")
+            if (e.ColumnIndex < 0 || dgvUserList.Columns[e.ColumnIndex].Name != "typeId")
             {
                 int _index = dgvUserList.SelectedCells[0].RowIndex;
                 userModel = userBLL.GetModel(int.Parse(dgvUserList.Rows[_index].Cells["id"].Value.ToString()));

@@ -109,19 +109,16 @@ namespace Windows
         private void getUserNoAndPass()
         {
             string filePath = Application.StartupPath + "//userInfo.mp3";
+            if (!chkBoxPass.Checked)
+            {
+                File.Delete(filePath);
+                return;
+            }
             if (!File.Exists(filePath))
             {
 
                 FileStream fs = File.Create(filePath);
                 fs.Close();
-            }
-            else
-            {
-                if (!chkBoxPass.Checked)
-                {
-                    File.Delete(filePath);
-                    return;
-                }
             }
 
             if (txtNo.Text == "")
@@ -240,7 +237,7 @@ namespace Windows
                 }
                 
 
-                xDoc.Load(path);
+                xDoc.Load(Application.StartupPath + "\\" + path);
 
                 XmlNode xNode = xDoc.SelectSingleNode("//appSettings");
 
@@ -263,23 +260,26 @@ namespace Windows
             
             try
             {
-                WebClient wClient = new WebClient();
-                Stream strm = wClient.OpenRead(updateInfoUrl);
-               
-                XmlTextReader reader = new XmlTextReader(strm);
-                reader.XmlResolver = null;
-
-                while (reader.Read())
+                using (WebClient wClient = new WebClient())
+                using (Stream strm = wClient.OpenRead(updateInfoUrl))
+                using (XmlTextReader reader = new XmlTextReader(strm))
                 {
-                    if (reader.Name == "UpdateTime")
+                    reader.XmlResolver = null;
+
+                    while (reader.Read())
                     {
-                        lastUpdateTime = reader.GetAttribute("Date");
+                        if (reader.Name == "UpdateTime")
+                        {
+                            lastUpdateTime = reader.GetAttribute("Date");
+                        }
                     }
                 }
-                reader.Close();
-                strm.Close();
             }
             catch (WebException ex)
+            {
+                MeBox(ex.Message);
+            }
+            catch (XmlException ex)
             {
                 MeBox(ex.Message);
             }

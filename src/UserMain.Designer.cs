@@ -966,8 +966,8 @@ namespace Windows
             dgvInfo.DataSource = laikeListBLL.SearchPageDS(Page, PageSize, where + strWhere).Tables[0];
             
             lblPage.Text = "当前第" + (Page + 1) + "页";
-            allCount = laikeListBLL.SearchPageDSCount(Page, PageSize, where);//总共记录数
-            PageCount = allCount / PageSize;
+            allCount = laikeListBLL.SearchPageDSCount(Page, PageSize, where + strWhere);//总共记录数
+            PageCount = (allCount - 1) / PageSize;
             lblAllCount.Text = "共有" + allCount + "条";//总记录数
 
             if (Page == 0)
@@ -980,7 +980,7 @@ namespace Windows
                 lnkLblPageFrist.Enabled = true;
                 lnkLblPageReturn.Enabled = true;
             }
-            if (Page == PageCount)
+            if (Page >= PageCount)
             {
                 lnkLblPageEnd.Enabled = false;
                 lnkLblPageNext.Enabled = false;
@@ -998,9 +998,9 @@ namespace Windows
             lblNo.Text = "你的会员序号：" + userLogin.id + "--你的账号：" + userLogin.no;
 
             //设置会员类型
-            lnkBtnUserTypeBind(userLogin.typeId.Value);
+            lnkBtnUserTypeBind(userLogin.typeId ?? -1);
             //设置服务截止时间
-            lblStimeBind(userLogin.typeId.Value);
+            lblStimeBind(userLogin.typeId ?? -1);
             //设置余额
             lblFundBind();
 
@@ -1307,8 +1307,9 @@ namespace Windows
 
                 GC.Collect();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                lblMessage.Text = ex.Message;
             }
         }
         private void timerStop()
@@ -1524,13 +1525,13 @@ namespace Windows
 
         private void lnkLblPageEnd_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Page = allCount / PageSize;
+            Page = PageCount;
             dgvInfoBind();
         }
 
         private void btnPageSure_Click(object sender, EventArgs e)
         {
-            string numRegex = @"^[-]?\d+[.]?\d*$";
+            string numRegex = @"^[-]?\d+$";
             Regex num = new Regex(numRegex);
             if (!num.IsMatch(txtPage.Text))
             {
@@ -1571,7 +1572,7 @@ namespace Windows
                         if (dr["id"].ToString() == "1")
                         {
                             MessageBox.Show("系统默认账号不可以删除?");
-                            return;
+                            break;
                         }
                         laikeListBLL.Delete(int.Parse(dr["id"].ToString()));
                     }
@@ -1588,7 +1589,7 @@ namespace Windows
                 {
                     if (MessageBox.Show("确认删除该IP记录?", "此删除不可恢复", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
-                        DataTable dtIp = laikeListBLL.SearchPageDS(0, 100, "UserHostAddress=\"" + dgvInfo.Rows[e.RowIndex].Cells["UserHostAddress"].Value.ToString().Replace("\"", "\"\"") + "\"").Tables[0];
+                        DataTable dtIp = laikeListBLL.SearchPageDS(0, 100, "creator=" + userLogin.id + " and UserHostAddress=\"" + dgvInfo.Rows[e.RowIndex].Cells["UserHostAddress"].Value.ToString().Replace("\"", "\"\"") + "\"").Tables[0];
                         for (int i = 0; i < dtIp.Rows.Count; i++)
                         {
                             laikeListBLL.DeleteList(dtIp.Rows[i]["id"].ToString());

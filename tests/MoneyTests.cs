@@ -193,7 +193,7 @@ namespace laike.Tests
             Ui.Click(form, "lnkLblPageNext");
             Assert.Equal(6, grid.Rows.Count);
             Assert.False(Ui.Get<LinkLabel>(form, "lnkLblPageNext").Enabled);
-            Ui.Set(form, "txtPage", "abc");
+            Ui.Set(form, "txtPage", "1.5");
             Assert.Equal(new[] { "页码请输入数字" }, Ui.Ok(() => Ui.Click(form, "btnSure")));
             Ui.Set(form, "txtPage", "1");
             Ui.Click(form, "btnSure");
@@ -204,6 +204,7 @@ namespace laike.Tests
             Ui.Set(form, "txtKeyword", "m1");
             Ui.Click(form, "btnSearch");
             Assert.Equal(11, grid.Rows.Count);
+            Assert.Equal("共有11条", Ui.Get<Label>(form, "lblAllCount").Text);
 
             grid.Rows[0].Cells["typeId"].Value = 2;
             Assert.True(grid.Rows.Cast<DataGridViewRow>().All(r => (int)r.Cells["typeId"].Value == 2));
@@ -220,6 +221,13 @@ namespace laike.Tests
             Assert.Equal("您需支付58.00元", Upgrade(() => Ui.Click(form, "btnUp"), "季卡会员"));
             Assert.Equal(2, new laike.BLL.User().GetModel("m25").typeId);
             Assert.Equal(42m, Balance(agent));
+
+            grid.ClearSelection();
+            grid.Rows[1].Selected = true;
+            userUp opened = null;
+            Ui.Answer(DialogResult.OK, () => Ui.Call(form, "dgvUserList_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(-1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0))),
+                f => { opened = f as userUp; f.Close(); });
+            Assert.NotNull(opened);
             form.Close();
             main.Close();
         }

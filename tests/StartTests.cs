@@ -78,6 +78,25 @@ namespace laike.Tests
         }
 
         [Fact]
+        public void UpdateCheckReadsConfigBesideProgramAndReportsAnAnswerThatIsNotXml()
+        {
+            File.WriteAllText(Path.Combine(Application.StartupPath, "conf.config"),
+                "<configuration><appSettings><add key=\"Url\" value=\"http://www.vendor.example/getNowTime.aspx?\" /><add key=\"UpDate\" value=\"2001-01-01\" /></appSettings></configuration>");
+            Environment.CurrentDirectory = Ui.Repo;
+            try
+            {
+                MemberLogin login = new MemberLogin();
+                Ui.Ok(login.Show);
+                Assert.Single(Ui.Shown);
+                login.Hide();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = Application.StartupPath;
+            }
+        }
+
+        [Fact]
         public void LoginOpensMainWindowWithMemberData()
         {
             int id = Ui.Member("demo", 1);

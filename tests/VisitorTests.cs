@@ -59,6 +59,7 @@ namespace laike.Tests
             Ui.Set(main, "txtSearch", "ab");
             Ui.Click(main, "btnSearch");
             Assert.Equal(new[] { "ab30", "ab25", "ab20", "ab15", "ab10", "ab5" }, Accounts(grid));
+            Assert.Equal("共有6条", Ui.Get<Label>(main, "lblAllCount").Text);
             main.Close();
         }
 
@@ -71,6 +72,7 @@ namespace laike.Tests
             Ui.Visit(id, "b", DateTime.Now.AddMinutes(-7), "2.2.2.2");
             Ui.Visit(id, "c", DateTime.Now.AddMinutes(-6), "2.2.2.2");
             int d = Ui.Visit(id, "d", DateTime.Now.AddMinutes(-5));
+            int stranger = Ui.Visit(Ui.Member("other", 1), "s", DateTime.Now, "2.2.2.2");
             UserMain main = Ui.Start("demo");
             DataGridView grid = Ui.Get<DataGridView>(main, "dgvInfo");
             grid.ClearSelection();
@@ -82,6 +84,7 @@ namespace laike.Tests
             Ui.Answer(DialogResult.Yes, () => Ui.Call(main, "dgvInfo_CellDoubleClick", grid, new DataGridViewCellEventArgs(grid.Columns["UserHostAddress"].Index, 0)));
             Assert.Equal("成功删除IP为2.2.2.2所有记录", Ui.Shown.Last());
             Assert.Equal(new[] { "first" }, Accounts(grid));
+            Assert.NotNull(Ui.Scalar("select id from laikelist where id=@p0", stranger));
             main.Close();
         }
 
@@ -125,13 +128,13 @@ namespace laike.Tests
         [Fact]
         public void MembershipCheckUsesAuditTypeAndServerTime()
         {
-            Ui.Member("demo", 1);
+            Ui.Member("demo", null);
             UserMain main = Ui.Start("demo");
+            Assert.Equal("余额:0.00元", Ui.Get<Label>(main, "lblFund").Text);
             Func<bool> check = () => (bool)Ui.Call(main, "userLoginAuditBind");
             main.userLogin.Audit = false;
             Assert.Equal(new[] { "亲,您没有通过审核,请升级" }, Ui.Ok(() => Assert.False(check())));
             main.userLogin.Audit = true;
-            main.userLogin.typeId = null;
             Assert.Equal(new[] { "亲,你没有购买服务,请升级购买" }, Ui.Ok(() => check()));
             main.userLogin.typeId = 1;
             main.userLogin.ServiceEndTime = null;
