@@ -68,7 +68,6 @@ namespace Windows
                     txtPass.Select();
                     return;
                 }
-                String loginType = "";
                 userModel.no = txtNo.Text;
                 userModel.pass = txtPass.Text;
 
@@ -78,12 +77,12 @@ namespace Windows
                    
                     getUserNoAndPass();
                     cbMemberInfoBind();
-                    logBLL.AddLog(txtNo.Text, loginType + "会员登陆", "成功登陆", "会员管理");
+                    logBLL.AddLog(txtNo.Text, "会员登陆", "成功登陆", "会员管理");
 
                 }
                 else
                 {
-                    logBLL.AddLog(txtNo.Text, loginType + "会员登陆", "会员：" + userModel.no + "，登陆失败！", "会员管理");
+                    logBLL.AddLog(txtNo.Text, "会员登陆", "会员：" + userModel.no + "，登陆失败！", "会员管理");
                     lstBoxMessage.Items.Add("系统没有该会员！");
                     
                     return;
@@ -93,7 +92,7 @@ namespace Windows
             }
             catch (Exception eMsg)
             {
-                MessageBox.Show(eMsg.Message.ToString());
+                MessageBox.Show(eMsg.Message);
             }
 
         }
@@ -329,7 +328,7 @@ namespace Windows
             }
         }
         
-        private void Update()
+        private void UpdateClient()
         {
             if (ShouldUpdate("old", "new"))
             {
