@@ -161,7 +161,7 @@ namespace Windows
 
             //绑定会员类型
             DataTable _dtTypeName = new DataTable();
-            _dtTypeName.Columns.Add("id", Type.GetType("System.Int32"));
+            _dtTypeName.Columns.Add("id", typeof(int));
             _dtTypeName.Columns.Add("typeName");
 
             DataRow _drTypeName = _dtTypeName.NewRow();
@@ -341,7 +341,6 @@ namespace Windows
         #region 当前会员充值 lnkBtnChongZhi_LinkClicked 
         private void lnkBtnChongZhi_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string url = "http://www.pay.example/YiiPay/index.asp?u=" + userLogin.id;
             Process.Start("http://www.pay.example/YiiPay/index.asp?u=" + userLogin.id);
         }
         #endregion

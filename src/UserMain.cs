@@ -1038,11 +1038,11 @@ namespace Windows
                 lblCaption.Tag = dt.Rows[i]["url"].ToString();
                 lblCaption.Width = 200;
                 lblCaption.Location = new Point(0, 40 + i * 40);
-                lblCaption.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
+                lblCaption.LinkClicked += new LinkLabelLinkClickedEventHandler(lblCaption_LinkClicked);
                 rchtxtBoxInfo.Controls.Add(lblCaption);
             }
         }
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lblCaption_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start("iexplore", ((LinkLabel)sender).Tag.ToString());
         }
@@ -1242,7 +1242,7 @@ namespace Windows
                         if ((DateTime.Parse(dt.Rows[0]["addtime"].ToString()) - maxTime).TotalMinutes >= int.Parse(UserSet.getConfigValue("getTime=")))//同间隔不小于设定时间的为新来客
                         {
                             isShow = true;
-                        };
+                        }
                     }
                     if (isShow == true)
                     {
@@ -1266,7 +1266,7 @@ namespace Windows
                             string sendTime = UserSet.getConfigValue("sendTime=");
                             if (sendTime.IndexOf("秒") >= 0)
                             {
-                                sendSecond = int.Parse(UserSet.getConfigValue("sendTime=").Remove(sendTime.IndexOf("秒")));
+                                sendSecond = int.Parse(sendTime.Remove(sendTime.IndexOf("秒")));
                             }
                             WangWangSend.timerSend.Interval = 1000 * sendSecond;//秒后开始发送第一次信息
 
@@ -1386,7 +1386,7 @@ namespace Windows
                         string sendTime = UserSet.getConfigValue("sendTime=");
                         if (sendTime.IndexOf("秒") >= 0)
                         {
-                            sendSecond = int.Parse(UserSet.getConfigValue("sendTime=").Remove(sendTime.IndexOf("秒")));
+                            sendSecond = int.Parse(sendTime.Remove(sendTime.IndexOf("秒")));
                         }
                         WangWangSend.timerSend.Interval = 1000 * sendSecond;//秒后开始发送第一次信息
 

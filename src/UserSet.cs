@@ -85,7 +85,7 @@ namespace Windows
         private void btnSave_Click(object sender, EventArgs e)
         {
             SetConfig("getTime=", nmrcGetTime.Value.ToString());
-            SetConfig("sendTime=", nmrcSendTime.Value.ToString() + "秒");
+            SetConfig("sendTime=", nmrcSendTime.Value + "秒");
             SetConfig("sound=", txtSound.Text);
             SetConfig("sendText=", txtSendText.Text.Replace("\r\n", " ").Replace("\n", " "));
             SetConfig("whiteList=", txtWhiteList.Text);
